@@ -1,6 +1,13 @@
 [global::System.Serializable]
 public partial class SmoothFollow2D : global::UnityEngine.MonoBehaviour
 {
+    public global::UnityEngine.Transform target;
+    public float truckXvalue;
+    public float shiftVAlue;
+    public float smoothTime;
+    private global::UnityEngine.Vector3 velocity;
+    private global::UnityEngine.Transform thisTransform;
+
     /// <summary>
     /// smoothTime is the approximate time SmoothDamp takes to reach its target; a smaller value
     /// makes every axis follow more tightly.
