@@ -364,10 +364,27 @@ public class JobTests {
 		Assert.True (Get<Animator> ("levelClear").GetBool ("LcSlideIn"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Level1"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("LCA"));
-		Assert.True (PlayerPrefs.GetInt ("TotalScore") >= 400);
 		Assert.True (Get<Animator> ("instruction").GetBool ("ShowIns"));
 		Engine.Frame (250);
 		Assert.False (Get<Animator> ("instruction").GetBool ("ShowIns"));
+		Scenes.Touch (Find ("stone4"), Find ("EndPipe"));
+		Assert.Equal (400, PlayerPrefs.GetInt ("TotalScore"));
+	}
+
+	[Fact]
+	public void TheFifthStoneCanStillMeetARequirementOfFive () {
+		Level ("Level2");
+		for (int i = 0; i < 5; i++)
+			Get<DestroyStone> ("stone" + i).RequiredPackages = 5;
+		Deliver (4);
+		Engine.Frame ();
+		Assert.False (Get<Animator> ("levelFail").GetBool ("LevelSlide"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("GOA"));
+		Scenes.Touch (Find ("stone4"), Find ("EndPipe"));
+		Engine.Frame ();
+		Assert.True (Get<Animator> ("levelClear").GetBool ("LcSlideIn"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("Level2"));
+		Assert.Equal (500, PlayerPrefs.GetInt ("TotalScore"));
 	}
 
 	[Fact]

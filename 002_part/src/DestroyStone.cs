@@ -36,9 +36,10 @@ public class DestroyStone : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Debug.Log (PlayerPrefs.GetInt ("SuckedStones"));
-		// This check runs once the counter reads 5, which is after four deliveries.
+		// This check runs once the counter reads 5, which is after four deliveries. It fails the level
+		// only when the fifth stone could not make up RequiredPackages either.
 		if (PlayerPrefs.GetInt ("destrStone") == 5) {
-			if(PlayerPrefs.GetInt ("SuckedStones") < RequiredPackages ){
+			if(PlayerPrefs.GetInt ("SuckedStones") + 1 < RequiredPackages ){
 				// addBool limits the GOA/LCA counting to once per stone. The slide animation is
 				// still set every frame.
 				if(addBool){
@@ -56,11 +57,11 @@ public class DestroyStone : MonoBehaviour {
 				failanim.SetBool("LevelSlide" , true);
 			}else if(PlayerPrefs.GetInt ("SuckedStones") >= RequiredPackages ){
 				anim.SetBool("LcSlideIn" , true);
-				PlayerPrefs.SetInt ("TotalScore", (PlayerPrefs.GetInt ("TotalScore")) + PlayerPrefs.GetInt ("MyScore"));
 				// Marks the current scene's name as cleared. SceneCaller reads these keys to
 				// unlock the next level.
 				PlayerPrefs.SetInt (Application.loadedLevelName, 1);
 				if(addBool){
+					PlayerPrefs.SetInt ("TotalScore", (PlayerPrefs.GetInt ("TotalScore")) + PlayerPrefs.GetInt ("MyScore"));
 					// LevelClear is set only when LCA already exceeds 1. Before that, only LCA
 					// grows.
 					if (PlayerPrefs.GetInt ("LCA") > 1) {
@@ -106,8 +107,9 @@ public class DestroyStone : MonoBehaviour {
 				}else if(PlayerPrefs.GetInt ("SuckedStones") >= RequiredPackages ){
 					
 					anim.SetBool("LcSlideIn" , true);
-					PlayerPrefs.SetInt ("TotalScore", (PlayerPrefs.GetInt ("TotalScore")) + PlayerPrefs.GetInt ("MyScore"));
+					PlayerPrefs.SetInt (Application.loadedLevelName, 1);
 					if (addBool) {
+						PlayerPrefs.SetInt ("TotalScore", (PlayerPrefs.GetInt ("TotalScore")) + PlayerPrefs.GetInt ("MyScore"));
 						if (PlayerPrefs.GetInt ("LCA") > 1) {
 							PlayerPrefs.SetInt ("LevelClear", 1);
 							addBool = false;
