@@ -130,14 +130,6 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		public virtual void Start () {
-		}
-
-		public virtual void Update () {
-		}
-
-		public virtual void Main () {
-		}
 	}
 
 	// Positions add up through the parents; rotation and scale are not composed.
