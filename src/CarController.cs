@@ -81,10 +81,9 @@ public class CarController : MonoBehaviour
 
     public virtual void Update()
     {
-        bool g = true;
 		// Counts scaled time, so it only advances while timeScale is nonzero; after just over one
 		// second the game freezes at timeScale 0. Start restores timeScale to 1 on reload.
-		if (pauseTimerBool == g) {
+		if (pauseTimerBool) {
 			pauseTimer += Time.deltaTime;
 			if (pauseTimer > 1) {
 				Time.timeScale = 0;
@@ -161,7 +160,7 @@ public class CarController : MonoBehaviour
         if (isgrounded == true && on_roof == false) {
 
 			// Thrust, braking and zoom apply only when grounded and upright.
-			if (Input.GetKey (KeyCode.W) || race.pressing == g) {
+			if (Input.GetKey (KeyCode.W) || race.pressing) {
 
                 if (fuelKhatam == false)
                 {
@@ -205,14 +204,14 @@ public class CarController : MonoBehaviour
 		}
         // Air control: torque is applied only while isgrounded2 is false. A turns the car
         // counter-clockwise and D turns it clockwise.
-        if (isgrounded2 == false && Input.GetKey (KeyCode.A) || isgrounded2 == false && left.pressing == g)
+        if (isgrounded2 == false && Input.GetKey (KeyCode.A) || isgrounded2 == false && left.pressing)
             GetComponent<Rigidbody2D>().AddTorque(Rotation);
-		if (isgrounded2 == false && Input.GetKey (KeyCode.D) || isgrounded2 == false && right.pressing == g)
+		if (isgrounded2 == false && Input.GetKey (KeyCode.D) || isgrounded2 == false && right.pressing)
             GetComponent<Rigidbody2D>().AddTorque(-Rotation);
 
 		// Evaluates as (on_roof and R pressed) or Reload.pressing, so the on-screen button starts
 		// the pause even when the car is upright.
-		if (on_roof == true && Input.GetKeyDown (KeyCode.R) || Reload.pressing == g) {
+		if (on_roof == true && Input.GetKeyDown (KeyCode.R) || Reload.pressing) {
 			pauseanim.SetBool("PauseSlideIn", true);
 			pauseanim.SetBool("PauseSlideBack", false);
 			pauseTimerBool = true;
@@ -268,8 +267,7 @@ public class CarController : MonoBehaviour
 	/// </summary>
 	public virtual void fuelingSystem()
 	{
-        bool f = true;
-		if (race.pressing == f && isgrounded == true)
+		if (race.pressing && isgrounded == true)
         {
 			Vector3 position = healthBar.transform.localPosition;
 
@@ -278,7 +276,7 @@ public class CarController : MonoBehaviour
 			healthBar.transform.localPosition = position;
 			
 		}
-        else if (brake.pressing == f && isgrounded == true)
+        else if (brake.pressing && isgrounded == true)
         {
 			Vector3 position = healthBar.transform.localPosition;
 			
