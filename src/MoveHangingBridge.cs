@@ -3,35 +3,33 @@ using UnityEngine;
 public class MoveHangingBridge : MonoBehaviour {
 	public GameObject target;
 	private float timer;
-	private bool Bool;
+	private bool countingDown;
 	public GameObject Red;
 	public GameObject Green;
 	public GameObject red1;
 	public GameObject green1;
 	// Use this for initialization
 	void Start () {
-		Bool = false;
+		countingDown = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Player contact starts a three-second countdown. When it ends, the red light switches to
 		// green.
-		if(Bool){
+		if(countingDown){
 		timer += Time.deltaTime;
 		if(timer > 3f){
-				Bool = false;
+				countingDown = false;
 				Red.SetActive(false);
 				Green.SetActive(true);
 					}
 		}
-		// The timer stops once Bool clears, so it stays above 3 and the bridge keeps moving at 10
-		// units per second.
+		// The timer stops once countingDown clears, so it stays above 3 and the bridge keeps moving
+		// at 10 units per second.
 		if (timer > 3f) {
-						Vector3 posb = this.gameObject.transform.position;
-			posb = Vector3.MoveTowards(this.gameObject.transform.position
+			this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position
 			                           , target.transform.position , Time.deltaTime * 10);
-			this.gameObject.transform.position = posb;
 				}
 		// Exact equality works here because MoveTowards lands exactly on the target once it is
 		// within one step.
@@ -43,7 +41,7 @@ public class MoveHangingBridge : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D col){
 	if (col.gameObject.tag == "Player") {
-			Bool = true;
+			countingDown = true;
 				}
 	}
 }
