@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class DestroyStone : MonoBehaviour {
 	int destroyNumber;
-	int minPackages;
+	int suckedStones;
 	public int RequiredPackages;
 	public Animator anim;
 	public Animator failanim;
@@ -21,7 +21,7 @@ public class DestroyStone : MonoBehaviour {
 		PlayerPrefs.SetInt ("SuckedStones", 0);
 		PlayerPrefs.SetInt ("TotalScore", 0);
 		PlayerPrefs.SetInt ("MyScore", 0);
-		minPackages = 0;
+		suckedStones = 0;
 		// The shared counter starts at 1 and each delivery adds 1, so the fifth delivery makes it
 		// 6.
 		destroyNumber = 1;
@@ -82,9 +82,9 @@ public class DestroyStone : MonoBehaviour {
 		{
 			// The count is read back from PlayerPrefs rather than the field, so deliveries from
 			// all stones sum.
-			minPackages = PlayerPrefs.GetInt ("SuckedStones");
-			minPackages++;
-			PlayerPrefs.SetInt ("SuckedStones", minPackages);
+			suckedStones = PlayerPrefs.GetInt ("SuckedStones");
+			suckedStones++;
+			PlayerPrefs.SetInt ("SuckedStones", suckedStones);
 			// Each delivered stone is worth 100.
 			PlayerPrefs.SetInt ("MyScore", PlayerPrefs.GetInt ("MyScore") + 100);
 			score1.SetActive (true);
